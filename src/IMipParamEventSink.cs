@@ -32,6 +32,6 @@ namespace MIPPARAMLib
         /// The linked source comes back through a ref IUnknown.
         /// </summary>
         [DispId(15), MethodImpl(MethodImplOptions.InternalCall)]
-        void Source([MarshalAs(UnmanagedType.IUnknown)] ref object pVal);
+        void Source([In, Out, MarshalAs(UnmanagedType.IUnknown)] ref object pVal);
     }
 }

@@ -5,6 +5,7 @@ namespace MIPPARAMLib
     using System.Reflection;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
+    using System.Threading;
 
     /// <summary>
     /// This is a dispatch-only event interface, so calls reach the handler by DispId; the DispIds,
@@ -51,6 +52,9 @@ namespace MIPPARAMLib
         [DispId(0x19), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [return: MarshalAs(UnmanagedType.Struct)]
         public virtual extern object ConvertIndexToRawValue([In] int iIndex);
+        public virtual extern event IMipParameterEvents_OnValueChangedEventHandler OnValueChanged;
+        public virtual extern event IMipParameterEvents_OnInfoChangedEventHandler OnInfoChanged;
+        public virtual extern event IMipParameterEvents_DisconnectEventHandler Disconnect;
     }
 
     /// <summary>
@@ -149,6 +153,9 @@ namespace MIPPARAMLib
         [return: MarshalAs(UnmanagedType.Struct)]
         [DispId(0x19), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern object ConvertIndexToRawValue([In] int iIndex);
+        public virtual extern event IMipParameterEvents_OnValueChangedEventHandler OnValueChanged;
+        public virtual extern event IMipParameterEvents_OnInfoChangedEventHandler OnInfoChanged;
+        public virtual extern event IMipParameterEvents_DisconnectEventHandler Disconnect;
     }
 
     /// <summary>
@@ -177,6 +184,9 @@ namespace MIPPARAMLib
         [return: MarshalAs(UnmanagedType.Struct)]
         [DispId(0x19), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern object ConvertIndexToRawValue([In] int iIndex);
+        public virtual extern event IMipParameterEvents_OnValueChangedEventHandler OnValueChanged;
+        public virtual extern event IMipParameterEvents_OnInfoChangedEventHandler OnInfoChanged;
+        public virtual extern event IMipParameterEvents_DisconnectEventHandler Disconnect;
     }
 
     /// <summary>
@@ -257,7 +267,7 @@ namespace MIPPARAMLib
         /// variable that receives the watched object.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        public virtual extern void Source([MarshalAs(UnmanagedType.IUnknown)] ref object pVal);
+        public virtual extern void Source([In, Out, MarshalAs(UnmanagedType.IUnknown)] ref object pVal);
         /// <summary>
         /// These explicit implementations hold the IMipParamEventSink slots apart from the
         /// same-named IMipParameterEvents methods above, since the two interfaces list their
@@ -311,5 +321,141 @@ namespace MIPPARAMLib
     {
         [DispId(-512), SpecialName, MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void let_Font([MarshalAs(UnmanagedType.Interface), In, ComAliasName("stdole.IFontDisp")] stdole.IFontDisp ppFont);
+    }
+
+    [ComImport, Guid("D8DA140B-EC14-4576-81CE-EF2C9339168F"), CoClass(typeof(MipParameterClass))]
+    public interface MipParameter : IMipParameter, IMipParameterEvents_Event
+    {
+    }
+
+    [ComImport, Guid("D8DA140B-EC14-4576-81CE-EF2C9339168F"), CoClass(typeof(MipParamMemberClass))]
+    public interface MipParamMember : IMipParameter, IMipParameterEvents_Event
+    {
+    }
+
+    [ComImport, Guid("1E0217B2-35B9-4475-84D4-A3AD99535910"), CoClass(typeof(MipParamCtrlClass))]
+    public interface MipParamCtrl : IMipParamCtrl, IMipParameterEvents_Event
+    {
+    }
+
+    [ComImport, Guid("40C30447-F1A8-41D1-8039-B3FE3C37E27C"), CoClass(typeof(MipParameterCollectionClass))]
+    public interface MipParameterCollection : IMipParameterCollection
+    {
+    }
+
+    [ComImport, Guid("F249F6E1-B27E-4F20-858F-FE362E0A4F2A"), CoClass(typeof(VariantCollectionClass))]
+    public interface VariantCollection : IVariantCollection
+    {
+    }
+
+    [ComImport, Guid("7EBE373F-C40B-4833-B611-50FB9B747A36"), CoClass(typeof(DisplayRawPairCollectionClass))]
+    public interface DisplayRawPairCollection : IDisplayRawPairCollection
+    {
+    }
+
+    [ComImport, Guid("441590F0-07ED-4E5E-8A60-5B79F46A8EEC"), CoClass(typeof(MipParamEventSinkClass))]
+    public interface MipParamEventSink : IMipParamEventSink
+    {
+    }
+
+    [ComImport, Guid("83D5985A-E646-41BC-9CE1-AEE8BEDD35B2"), CoClass(typeof(MipPropListCtrlClass))]
+    public interface MipPropListCtrl : IMipPropListCtrl, _IMipPropListCtrlEvents_Event
+    {
+    }
+
+    /// <summary>
+    /// The managed face of IMipParameterEvents: the runtime hands add and remove to the provider
+    /// named here, which advises one sink helper per handler.
+    /// </summary>
+    [ComEventInterface(typeof(IMipParameterEvents), typeof(IMipParameterEvents_EventProvider)), TypeLibType((short) 0x10), ComVisible(false)]
+    public interface IMipParameterEvents_Event
+    {
+        event IMipParameterEvents_OnValueChangedEventHandler OnValueChanged;
+        event IMipParameterEvents_OnInfoChangedEventHandler OnInfoChanged;
+        event IMipParameterEvents_DisconnectEventHandler Disconnect;
+    }
+
+    /// <summary>
+    /// The control's event interface has no members.
+    /// </summary>
+    [ComImport, Guid("237E3D3F-1B83-42BE-B3D8-FBC9ADFBBBCB"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType((short) 0x1000)]
+    public interface _IMipPropListCtrlEvents
+    {
+    }
+
+    [ComEventInterface(typeof(_IMipPropListCtrlEvents), typeof(_IMipPropListCtrlEvents_EventProvider)), TypeLibType((short) 0x10), ComVisible(false)]
+    public interface _IMipPropListCtrlEvents_Event
+    {
+    }
+
+    internal sealed partial class IMipParameterEvents_EventProvider
+    {
+        event IMipParameterEvents_OnValueChangedEventHandler IMipParameterEvents_Event.OnValueChanged
+        {
+            add { this.add_OnValueChanged(value); }
+            remove { this.remove_OnValueChanged(value); }
+        }
+
+        event IMipParameterEvents_OnInfoChangedEventHandler IMipParameterEvents_Event.OnInfoChanged
+        {
+            add { this.add_OnInfoChanged(value); }
+            remove { this.remove_OnInfoChanged(value); }
+        }
+
+        event IMipParameterEvents_DisconnectEventHandler IMipParameterEvents_Event.Disconnect
+        {
+            add { this.add_Disconnect(value); }
+            remove { this.remove_Disconnect(value); }
+        }
+
+        /// <summary>
+        /// Unadvises every helper still listed and releases the connection point. Dispose calls it.
+        /// </summary>
+        public void Finalize()
+        {
+            Monitor.Enter(this);
+            try
+            {
+                if (this.m_ConnectionPoint != null)
+                {
+                    foreach (IMipParameterEvents_SinkHelper helper in this.m_aEventSinkHelpers)
+                    {
+                        this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            finally
+            {
+                Monitor.Exit(this);
+            }
+        }
+    }
+
+    internal sealed partial class _IMipPropListCtrlEvents_EventProvider
+    {
+        public void Finalize()
+        {
+            Monitor.Enter(this);
+            try
+            {
+                if (this.m_ConnectionPoint != null)
+                {
+                    foreach (_IMipPropListCtrlEvents_SinkHelper helper in this.m_aEventSinkHelpers)
+                    {
+                        this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            finally
+            {
+                Monitor.Exit(this);
+            }
+        }
     }
 }
