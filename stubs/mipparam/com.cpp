@@ -148,8 +148,9 @@ HRESULT PairList::RawOfDisplay(BSTR display, VARIANT *result) const
 {
     if (pairs.empty())
         return E_ENUMSET_IS_EMPTY;
+    std::u16string text = BstrText(display);
     for (size_t i = 0; i < pairs.size(); i++)
-        if (pairs[i].second == BstrText(display))
+        if (pairs[i].second == text)
             return RawAt(i, result);
     return E_NOT_IN_ENUMSET;
 }

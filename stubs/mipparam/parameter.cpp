@@ -67,7 +67,6 @@ struct ConnectionPoint : Com<IConnectionPoint>
 struct Parameter : Com<IMipParameter, IConnectionPointContainer>
 {
     PairList list;
-    std::u16string title;
     ConnectionPoint *events = new ConnectionPoint;
 
     HRESULT QueryInterface(const GUID &riid, void **ppv) override
@@ -132,9 +131,10 @@ struct Parameter : Com<IMipParameter, IConnectionPointContainer>
         return (*pLink)->Advise(static_cast<IMipParameter *>(this), hWnd, uMsg, wParam);
     }
 
+    // No member sets a title, so a parameter's title stays empty.
     HRESULT Title(BSTR *pVal) override
     {
-        *pVal = AllocBstr(title);
+        *pVal = AllocBstr(u"");
         return S_OK;
     }
 
