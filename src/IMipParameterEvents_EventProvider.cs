@@ -126,9 +126,10 @@ namespace MIPPARAMLib
             Monitor.Enter(this);
             try
             {
-                // Count is read once before the loop. The loop breaks right after RemoveAt, so the
-                // stale count never indexes the shrunk list. If nothing matches, nothing changes.
-                int count = this.m_aEventSinkHelpers.Count;
+                // Count is read once before the loop; a null list (nothing added, or the last helper
+                // removed) counts as empty. The loop breaks right after RemoveAt, so the stale count
+                // never indexes the shrunk list. If nothing matches, nothing changes.
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int i = 0; i < count; i++)
                 {
                     IMipParameterEvents_SinkHelper helper = (IMipParameterEvents_SinkHelper)this.m_aEventSinkHelpers[i];
@@ -164,7 +165,7 @@ namespace MIPPARAMLib
             Monitor.Enter(this);
             try
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int i = 0; i < count; i++)
                 {
                     IMipParameterEvents_SinkHelper helper = (IMipParameterEvents_SinkHelper)this.m_aEventSinkHelpers[i];
@@ -194,7 +195,7 @@ namespace MIPPARAMLib
             Monitor.Enter(this);
             try
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 for (int i = 0; i < count; i++)
                 {
                     IMipParameterEvents_SinkHelper helper = (IMipParameterEvents_SinkHelper)this.m_aEventSinkHelpers[i];

@@ -98,6 +98,9 @@ public class ParameterTests
         int first = 0, second = 0;
         IMipParameterEvents_OnInfoChangedEventHandler one = () => first++, two = () => second++;
         var events = Provider(param);
+        events.OnValueChanged -= () => first++;
+        events.OnInfoChanged -= one;
+        events.Disconnect -= () => first++;
         events.OnInfoChanged += one;
         events.OnInfoChanged += two;
 
