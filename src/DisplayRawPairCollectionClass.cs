@@ -9,7 +9,7 @@ namespace MIPPARAMLib
     /// COM class for raw values each paired with a display string. Every member is implemented
     /// natively, and the DispIds must match the type library.
     /// </summary>
-    [ComImport, TypeLibType((short) 2), ClassInterface((short) 0), Guid("A5D5C970-1DF8-44A5-9B2A-E9E9428D17D7")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None), Guid("A5D5C970-1DF8-44A5-9B2A-E9E9428D17D7")]
     public class DisplayRawPairCollectionClass : IDisplayRawPairCollection, DisplayRawPairCollection, IEnumerable
     {
         /// <summary>

@@ -6,10 +6,10 @@ namespace MIPPARAMLib
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// TypeLibType 0x1040 is dual plus dispatchable, so late-bound calls go by the DispIds below.
+    /// Dual and dispatchable, so late-bound calls go by the DispIds below.
     /// The gaps in the numbering are intended.
     /// </summary>
-    [ComImport, TypeLibType(0x1040), Guid("7EBE373F-C40B-4833-B611-50FB9B747A36")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("7EBE373F-C40B-4833-B611-50FB9B747A36")]
     public interface IDisplayRawPairCollection : IEnumerable
     {
         /// <summary>

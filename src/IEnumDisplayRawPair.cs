@@ -5,9 +5,9 @@ namespace MIPPARAMLib
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// InterfaceType 1 is IUnknown-only, so the order of the methods must match the native vtable.
+    /// IUnknown-only, so the order of the methods must match the native vtable.
     /// </summary>
-    [ComImport, InterfaceType((short) 1), Guid("FCB29042-B575-4812-9FC9-3541B7F5F822")]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("FCB29042-B575-4812-9FC9-3541B7F5F822")]
     public interface IEnumDisplayRawPair
     {
         /// <summary>

@@ -7,7 +7,7 @@ namespace MIPPARAMLib
     /// <summary>
     /// IUnknown-only interface; the order of Next and Skip must match the native vtable.
     /// </summary>
-    [ComImport, InterfaceType((short) 1), Guid("79C5C6C5-4955-4777-B383-2E9703063418")]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("79C5C6C5-4955-4777-B383-2E9703063418")]
     public interface IEnumMipParameter
     {
         [MethodImpl(MethodImplOptions.InternalCall)]

@@ -9,7 +9,7 @@ namespace MIPPARAMLib
     /// Extends IMipParameter. DefaultMember makes RawValue the default member for late-bound
     /// callers.
     /// </summary>
-    [ComImport, DefaultMember("RawValue"), TypeLibType(0x1040), Guid("1E0217B2-35B9-4475-84D4-A3AD99535910")]
+    [ComImport, DefaultMember("RawValue"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("1E0217B2-35B9-4475-84D4-A3AD99535910")]
     public interface IMipParamCtrl : IMipParameter
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]

@@ -8,7 +8,7 @@ namespace MIPPARAMLib
     /// Dual interface: DispIds 1 to 3 are the event callbacks, and 11 to 15 manage the link to a
     /// source.
     /// </summary>
-    [ComImport, TypeLibType(0x1040), Guid("441590F0-07ED-4E5E-8A60-5B79F46A8EEC")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("441590F0-07ED-4E5E-8A60-5B79F46A8EEC")]
     public interface IMipParamEventSink
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]

@@ -11,7 +11,7 @@ namespace MIPPARAMLib
     /// This is a dispatch-only event interface, so calls reach the handler by DispId; the DispIds,
     /// not the method order, must match the native source.
     /// </summary>
-    [Guid("FCD0177C-2038-49EA-A580-2B63FFAD6701"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType((short) 0x1000), ComImport]
+    [Guid("FCD0177C-2038-49EA-A580-2B63FFAD6701"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable), ComImport]
     public interface IMipParameterEvents
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
@@ -26,7 +26,7 @@ namespace MIPPARAMLib
     /// The source interface string is a double-null-terminated list of event interface names; the
     /// runtime uses it to expose the IMipParameterEvents events on this class.
     /// </summary>
-    [Guid("2239D112-807D-4E27-9376-25E65A63C3AF"), TypeLibType((short) 2), ComSourceInterfaces("MIPPARAMLib.IMipParameterEvents\0\0"), DefaultMember("RawValue"), ClassInterface(ClassInterfaceType.None), ComImport]
+    [Guid("2239D112-807D-4E27-9376-25E65A63C3AF"), TypeLibType(TypeLibTypeFlags.FCanCreate), ComSourceInterfaces("MIPPARAMLib.IMipParameterEvents\0\0"), DefaultMember("RawValue"), ClassInterface(ClassInterfaceType.None), ComImport]
     public class MipParamMemberClass : IMipParameter, MipParamMember, IMipParameterEvents_Event
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
@@ -61,7 +61,7 @@ namespace MIPPARAMLib
     /// Every method dispatches by DispId, so the numbers must stay matched to the native type
     /// library; renaming a method here is harmless but changing a DispId breaks the call.
     /// </summary>
-    [Guid("D8DA140B-EC14-4576-81CE-EF2C9339168F"), DefaultMember("RawValue"), TypeLibType((short) 4160), ComImport]
+    [Guid("D8DA140B-EC14-4576-81CE-EF2C9339168F"), DefaultMember("RawValue"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), ComImport]
     public interface IMipParameter
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
@@ -112,7 +112,7 @@ namespace MIPPARAMLib
     [ComVisible(false)]
     public delegate void IMipParameterEvents_OnValueChangedEventHandler();
 
-    [Guid("F249F6E1-B27E-4F20-858F-FE362E0A4F2A"), TypeLibType((short) 4160), ComImport]
+    [Guid("F249F6E1-B27E-4F20-858F-FE362E0A4F2A"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), ComImport]
     public interface IVariantCollection : IEnumerable
     {
         /// <summary>
@@ -131,7 +131,7 @@ namespace MIPPARAMLib
     /// Same member layout as MipParamMemberClass; both forward to the native coclass, so a DispId
     /// changed in one must also change in the interface.
     /// </summary>
-    [DefaultMember("RawValue"), ComSourceInterfaces("MIPPARAMLib.IMipParameterEvents\0\0"), ClassInterface(ClassInterfaceType.None), Guid("DA0B0532-9251-4B55-8A31-99C0D74715C6"), TypeLibType((short) 2), ComImport]
+    [DefaultMember("RawValue"), ComSourceInterfaces("MIPPARAMLib.IMipParameterEvents\0\0"), ClassInterface(ClassInterfaceType.None), Guid("DA0B0532-9251-4B55-8A31-99C0D74715C6"), TypeLibType(TypeLibTypeFlags.FCanCreate), ComImport]
     public class MipParameterClass : IMipParameter, MipParameter, IMipParameterEvents_Event
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
@@ -162,7 +162,7 @@ namespace MIPPARAMLib
     /// This control class exposes the same parameter members and events as the plain parameter
     /// classes, so code written against them can also drive the control.
     /// </summary>
-    [DefaultMember("RawValue"), ComSourceInterfaces("MIPPARAMLib.IMipParameterEvents\0\0"), ClassInterface(ClassInterfaceType.None), Guid("C94FAE8F-8C0F-462F-B228-E6BA3E554DB0"), TypeLibType((short) 2), ComImport]
+    [DefaultMember("RawValue"), ComSourceInterfaces("MIPPARAMLib.IMipParameterEvents\0\0"), ClassInterface(ClassInterfaceType.None), Guid("C94FAE8F-8C0F-462F-B228-E6BA3E554DB0"), TypeLibType(TypeLibTypeFlags.FCanCreate), ComImport]
     public class MipParamCtrlClass : IMipParamCtrl, MipParamCtrl, IMipParameterEvents_Event
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
@@ -202,7 +202,7 @@ namespace MIPPARAMLib
     [ComVisible(false)]
     public delegate void IMipParameterEvents_DisconnectEventHandler();
 
-    [ComImport, Guid("40C30447-F1A8-41D1-8039-B3FE3C37E27C"), TypeLibType((short) 4160)]
+    [ComImport, Guid("40C30447-F1A8-41D1-8039-B3FE3C37E27C"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IMipParameterCollection : IEnumerable
     {
         /// <summary>
@@ -222,7 +222,7 @@ namespace MIPPARAMLib
         void Sort([In] int bAscending);
     }
 
-    [ClassInterface(ClassInterfaceType.None), Guid("A32147F2-F064-4F9B-84E4-4F844C74E1D2"), TypeLibType((short) 2), ComImport]
+    [ClassInterface(ClassInterfaceType.None), Guid("A32147F2-F064-4F9B-84E4-4F844C74E1D2"), TypeLibType(TypeLibTypeFlags.FCanCreate), ComImport]
     public class MipParameterCollectionClass : IMipParameterCollection, MipParameterCollection, IEnumerable
     {
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
@@ -237,7 +237,7 @@ namespace MIPPARAMLib
     [ComVisible(false)]
     public delegate void IMipParameterEvents_OnInfoChangedEventHandler();
 
-    [ComImport, ClassInterface(ClassInterfaceType.None), Guid("A648AA76-BA8E-4CDA-999C-26A77346D0D8"), TypeLibType((short) 2)]
+    [ComImport, ClassInterface(ClassInterfaceType.None), Guid("A648AA76-BA8E-4CDA-999C-26A77346D0D8"), TypeLibType(TypeLibTypeFlags.FCanCreate)]
     public class MipParamEventSinkClass : IMipParameterEvents, MipParamEventSink, IMipParamEventSink
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
@@ -295,7 +295,7 @@ namespace MIPPARAMLib
         Right = 4
     }
 
-    [ClassInterface(ClassInterfaceType.None), TypeLibType((short) 2), Guid("C791E5B5-9896-4B63-9226-813F5496D2C3"), ComImport]
+    [ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("C791E5B5-9896-4B63-9226-813F5496D2C3"), ComImport]
     public class VariantCollectionClass : IVariantCollection, VariantCollection, IEnumerable
     {
         [DispId(3), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
@@ -305,7 +305,7 @@ namespace MIPPARAMLib
         public virtual extern IEnumerator GetEnumerator();
     }
 
-    [ComImport, Guid("DCFA1EA4-CAA7-4250-91E3-88D303EF30CA"), ClassInterface(ClassInterfaceType.None), TypeLibType((short) 2), ComSourceInterfaces("MIPPARAMLib._IMipPropListCtrlEvents\0\0")]
+    [ComImport, Guid("DCFA1EA4-CAA7-4250-91E3-88D303EF30CA"), ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate), ComSourceInterfaces("MIPPARAMLib._IMipPropListCtrlEvents\0\0")]
     public class MipPropListCtrlClass : IMipPropListCtrl, MipPropListCtrl, _IMipPropListCtrlEvents_Event
     {
         /// <summary>
@@ -316,7 +316,7 @@ namespace MIPPARAMLib
         public virtual extern void let_Font([In, MarshalAs(UnmanagedType.Interface), ComAliasName("stdole.IFontDisp")] stdole.IFontDisp ppFont);
     }
 
-    [ComImport, Guid("83D5985A-E646-41BC-9CE1-AEE8BEDD35B2"), TypeLibType((short) 4160)]
+    [ComImport, Guid("83D5985A-E646-41BC-9CE1-AEE8BEDD35B2"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IMipPropListCtrl
     {
         [DispId(-512), SpecialName, MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
@@ -367,7 +367,7 @@ namespace MIPPARAMLib
     /// The managed face of IMipParameterEvents: the runtime hands add and remove to the provider
     /// named here, which advises one sink helper per handler.
     /// </summary>
-    [ComEventInterface(typeof(IMipParameterEvents), typeof(IMipParameterEvents_EventProvider)), TypeLibType((short) 0x10), ComVisible(false)]
+    [ComEventInterface(typeof(IMipParameterEvents), typeof(IMipParameterEvents_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
     public interface IMipParameterEvents_Event
     {
         event IMipParameterEvents_OnValueChangedEventHandler OnValueChanged;
@@ -378,12 +378,12 @@ namespace MIPPARAMLib
     /// <summary>
     /// The control's event interface has no members.
     /// </summary>
-    [ComImport, Guid("237E3D3F-1B83-42BE-B3D8-FBC9ADFBBBCB"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType((short) 0x1000)]
+    [ComImport, Guid("237E3D3F-1B83-42BE-B3D8-FBC9ADFBBBCB"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable)]
     public interface _IMipPropListCtrlEvents
     {
     }
 
-    [ComEventInterface(typeof(_IMipPropListCtrlEvents), typeof(_IMipPropListCtrlEvents_EventProvider)), TypeLibType((short) 0x10), ComVisible(false)]
+    [ComEventInterface(typeof(_IMipPropListCtrlEvents), typeof(_IMipPropListCtrlEvents_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
     public interface _IMipPropListCtrlEvents_Event
     {
     }
