@@ -17,17 +17,13 @@ namespace MIPPARAMLib
         private UCOMIConnectionPointContainer m_ConnectionPointContainer;
 
         /// <summary>
-        /// Runs lazily on the first add. It finds the connection point for the event interface
-        /// given by the byte array and starts an empty helper list.
+        /// Runs lazily on the first add. It finds the connection point for IMipParameterEvents and
+        /// starts an empty helper list.
         /// </summary>
         private void Init()
         {
-            UCOMIConnectionPoint ConnectionPoint = null;
-            Guid iidliid = new Guid(new byte[] { 
-              0x7c, 0x17, 0xd0, 0xfc, 0x38, 0x20, 0xea, 0x49, 0xa5, 0x80, 0x2b, 0x63, 0xff, 0xad, 0x67, 1
-          });
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref iidliid, out ConnectionPoint);
-            this.m_ConnectionPoint = (UCOMIConnectionPoint)ConnectionPoint;
+            Guid iid = typeof(IMipParameterEvents).GUID;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new ArrayList();
         }
 

@@ -12,17 +12,12 @@ namespace MIPPARAMLib
         private UCOMIConnectionPointContainer m_ConnectionPointContainer;
 
         /// <summary>
-        /// Finds the connection point for the event interface given by the byte array and starts an
-        /// empty helper list.
+        /// Finds the connection point for _IMipPropListCtrlEvents and starts an empty helper list.
         /// </summary>
         private void Init()
         {
-            UCOMIConnectionPoint ConnectionPoint = null;
-            Guid iidliid = new Guid(new byte[] { 
-              0x3f, 0x3d, 0x7e, 0x23, 0x83, 0x1b, 190, 0x42, 0xb3, 0xd8, 0xfb, 0xc9, 0xad, 0xfb, 0xbb, 0xcb
-          });
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref iidliid, out ConnectionPoint);
-            this.m_ConnectionPoint = (UCOMIConnectionPoint)ConnectionPoint;
+            Guid iid = typeof(_IMipPropListCtrlEvents).GUID;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
