@@ -40,15 +40,13 @@ namespace MIPPARAMLib
             {
                 // A null connection point means no connection is live: nothing has been added yet,
                 // or the last handler was removed.
-                if (object.ReferenceEquals(this.m_ConnectionPoint, null))
+                if (this.m_ConnectionPoint == null)
                 {
                     this.Init();
                 }
                 IMipParameterEvents_SinkHelper sinkHelper = new IMipParameterEvents_SinkHelper();
-                int dwCookie = 0;
                 // Unadvise later needs this cookie to drop exactly this helper's connection.
-                this.m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
-                sinkHelper.m_dwCookie = dwCookie;
+                this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_DisconnectDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -63,14 +61,12 @@ namespace MIPPARAMLib
             Monitor.Enter(this);
             try
             {
-                if (object.ReferenceEquals(this.m_ConnectionPoint, null))
+                if (this.m_ConnectionPoint == null)
                 {
                     this.Init();
                 }
                 IMipParameterEvents_SinkHelper sinkHelper = new IMipParameterEvents_SinkHelper();
-                int dwCookie = 0;
-                this.m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
-                sinkHelper.m_dwCookie = dwCookie;
+                this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_OnInfoChangedDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -85,14 +81,12 @@ namespace MIPPARAMLib
             Monitor.Enter(this);
             try
             {
-                if (object.ReferenceEquals(this.m_ConnectionPoint, null))
+                if (this.m_ConnectionPoint == null)
                 {
                     this.Init();
                 }
                 IMipParameterEvents_SinkHelper sinkHelper = new IMipParameterEvents_SinkHelper();
-                int dwCookie = 0;
-                this.m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
-                sinkHelper.m_dwCookie = dwCookie;
+                this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_OnValueChangedDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }

@@ -22,28 +22,28 @@ namespace MIPPARAMLib
         {
             // The field is copied to a local so that the null test and the call use the same
             // delegate.
-            IMipParameterEvents_DisconnectEventHandler handler1 = this.m_DisconnectDelegate;
-            if (handler1 != null)
+            IMipParameterEvents_DisconnectEventHandler handler = this.m_DisconnectDelegate;
+            if (handler != null)
             {
-                handler1();
+                handler();
             }
         }
 
         public void OnInfoChanged()
         {
-            IMipParameterEvents_OnInfoChangedEventHandler handler1 = this.m_OnInfoChangedDelegate;
-            if (handler1 != null)
+            IMipParameterEvents_OnInfoChangedEventHandler handler = this.m_OnInfoChangedDelegate;
+            if (handler != null)
             {
-                handler1();
+                handler();
             }
         }
 
         public void OnValueChanged()
         {
-            IMipParameterEvents_OnValueChangedEventHandler handler1 = this.m_OnValueChangedDelegate;
-            if (handler1 != null)
+            IMipParameterEvents_OnValueChangedEventHandler handler = this.m_OnValueChangedDelegate;
+            if (handler != null)
             {
-                handler1();
+                handler();
             }
         }
 
