@@ -14,13 +14,13 @@ namespace MIPPARAMLib
         /// rgVar receives a single pair, and pCeltFetched reports how many were filled.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
-        void Next([In] uint celt, out MIPPARAMLib.DisplayRawPair rgVar, [ComAliasName("MIPPARAMLib.ULONG")] out uint pCeltFetched);
+        void Next([In] uint celt, out DisplayRawPair rgVar, [ComAliasName("MIPPARAMLib.ULONG")] out uint pCeltFetched);
         [MethodImpl(MethodImplOptions.InternalCall)]
         void Skip([In] uint celt);
         [MethodImpl(MethodImplOptions.InternalCall)]
         void Reset();
         [return: MarshalAs(UnmanagedType.Interface)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        MIPPARAMLib.IEnumDisplayRawPair Clone();
+        IEnumDisplayRawPair Clone();
     }
 }

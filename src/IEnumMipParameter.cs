@@ -11,7 +11,7 @@ namespace MIPPARAMLib
     public interface IEnumMipParameter
     {
         [MethodImpl(MethodImplOptions.InternalCall)]
-        void Next([In] uint celt, [MarshalAs(UnmanagedType.Interface)] out MIPPARAMLib.IMipParameter rgVar, out uint pCeltFetched);
+        void Next([In] uint celt, [MarshalAs(UnmanagedType.Interface)] out IMipParameter rgVar, out uint pCeltFetched);
         [MethodImpl(MethodImplOptions.InternalCall)]
         void Skip([In] uint celt);
     }

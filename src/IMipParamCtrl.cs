@@ -30,7 +30,7 @@ namespace MIPPARAMLib
         /// passed in and may come back changed.
         /// </summary>
         [DispId(0x15), MethodImpl(MethodImplOptions.InternalCall)]
-        void AdviseAsync([In] int hWnd, [In] int uMsg, [In] int wParam, [In, MarshalAs(UnmanagedType.Interface), Out] ref MIPPARAMLib.IMipParamEventSink pLink);
+        void AdviseAsync([In] int hWnd, [In] int uMsg, [In] int wParam, [In, MarshalAs(UnmanagedType.Interface), Out] ref IMipParamEventSink pLink);
         /// <summary>
         /// The title comes back through an out BSTR, not as a return value.
         /// </summary>
